@@ -1,0 +1,15 @@
+using Autodesk.AutoCAD.Runtime;
+
+namespace OdwgE
+{
+    public class MyPlugin : IExtensionApplication
+    {
+        void IExtensionApplication.Initialize()
+        {
+        }
+
+        void IExtensionApplication.Terminate()
+        {
+        }
+    }
+}
