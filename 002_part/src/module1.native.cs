@@ -100,7 +100,7 @@ internal partial class Module1
     [DebuggerStepThrough, SecurityCritical]
     internal unsafe static void aim()
     {
-        GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
+        ((GCHandle)GetLockHandle()).Free();
         lockHandle = null;
     }
 
