@@ -81,7 +81,7 @@ internal partial class Module1
     internal static unsafe extern TProtocolErrors acw(CTrLevelMailslotClient* p0);
 
     [DebuggerStepThrough, SecurityCritical]
-    internal unsafe static object ail()
+    internal static object ail()
     {
         ValueType handle = GetLockHandle();
         if (handle != null)

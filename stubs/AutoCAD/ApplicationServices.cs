@@ -15,7 +15,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public class DocumentCollection
     {
         //One drawing is open from the start
-        public Document MdiActiveDocument { get; set; } = new Document();
+        public Document MdiActiveDocument { get; } = new Document();
     }
 }
 
