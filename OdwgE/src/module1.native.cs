@@ -6,7 +6,7 @@ using System.Security;
 
 internal partial class Module1
 {
-    //The decompiler's marker for functions of the module's native image, which name no DLL
+    //Marks the functions of the module's native image, which name no DLL
     [AttributeUsage(AttributeTargets.Method)]
     internal sealed class DllImportAttribute : Attribute
     {
