@@ -52,7 +52,6 @@ namespace OdwgE
                 return;
             }
 
-            Editor ed = acDoc.Editor;
             // Retrieve the values
             List<string> lispArgs = new List<string>();
 
@@ -72,11 +71,10 @@ namespace OdwgE
 
             if (lispArgs.Count > 0 && dlg != null)
             {
-                string[] output = lispArgs.ToArray();
-                if (output[0] != null)
+                if (lispArgs[0] != null)
                 {
                     //Set in View
-                    if (dlg.SelectLibraryByPathInTreeView(output[0]))
+                    if (dlg.SelectLibraryByPathInTreeView(lispArgs[0]))
                     {
                         if (!autocadPaletteSet.Visible)
                         {
